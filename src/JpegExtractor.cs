@@ -5,8 +5,8 @@ class JpegExtractor
 		try
 		{
 			string xmlsource = args[0];
-			string jpegsource = args[1];
-			CreateOutput(xmlsource, jpegsource);
+			string jpegFileName = args[1];
+			CreateOutput(xmlsource, jpegFileName);
 		}
 		catch(System.Exception ex)
 		{
